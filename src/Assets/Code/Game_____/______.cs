@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class 爆炸动画脚本 : MonoBehaviour {
+	public void Destroys() {
+        Destroy(gameObject);
+	}
+}

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum GameNang游戏难度 { 爆爽, 普通, 困难 };
