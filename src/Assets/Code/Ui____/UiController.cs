@@ -34,6 +34,7 @@ public class UiController : MonoBehaviour {
     void Start() {
         GetComponent<AudioSource>().volume = GameStatic信息存储.背景音乐开关 ? 0f : 1;
         GameStatic信息存储.游戏音效音量 = GameStatic信息存储.游戏音效开关 ? 0f : 1f;
+        StartCoroutine(color变化(绿屏));
         YunDou云朵初始化(YunDuo前面的云朵MovePosition,
                             new Vector3(YunDuo前面的云朵.transform.position.x, YunDuo前面的云朵.transform.position.y, 0),
                             new Vector3(YunDuo前面的云朵.transform.position.x - 360f, YunDuo前面的云朵.transform.position.y, 0),

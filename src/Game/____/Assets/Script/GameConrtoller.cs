@@ -38,11 +38,12 @@ public class GameConrtoller : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		GameStatic信息存储.游戏音效音量 = 1.0f;
+		GameStatic信息存储.游戏音效音量 = GameStatic信息存储.游戏音效开关 ? 0f : 1f;
 		GetComponent<AudioSource> ().volume= GameStatic信息存储.背景音乐开关 ? 0.0f : 1.0f;//在开始游戏场景选择是否要播放音乐
 		GameStatic信息存储.当前游戏分数 =0;
 		GameStatic信息存储.当前炸弹数量 = 0;
 		GameStatic信息存储.当前消除数量 =0;
+		GameStatic信息存储.本局游戏时间 =0;
 
 			AudioMain = GameObject.Find ("Main Camera").transform;//找到主相机 用来播放声音
 
@@ -136,6 +137,7 @@ public class GameConrtoller : MonoBehaviour
 	{
 		是否已经消除完 = false;
 		yield return new WaitForSeconds(1.0f);
+		foreach(ArrayList 每行数组列表 in 行列数组) while(每行数组列表.Contains(null)) yield return null;//等下落补满再判断
 		if(DongWuJudgeAlike ())
 		{
 			DongWuDestroyList();
