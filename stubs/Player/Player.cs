@@ -34,8 +34,8 @@ public static class Player
         Engine.scenes["第一关"] = 第一关;
         Engine.quit = false;
         Time.timeScale = 1;
-        Engine.Load("开始游戏场景");
         Engine.sounds.Clear();
+        Engine.Load("开始游戏场景");
     }
 
     // click Class.method [true|false], tap R C, tap NAME, wait S. A click or tap ends its frame.

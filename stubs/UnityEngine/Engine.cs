@@ -76,7 +76,7 @@ namespace UnityEngine
             foreach (var r in routines.ToArray())
             {
                 if (r.frame == frame || (r.wait -= Time.deltaTime) > 1e-4f) continue;
-                if (r.owner.destroyed || !Resume(r)) routines.Remove(r);
+                if (!Resume(r)) routines.Remove(r);
             }
             foreach (var o in doomed.ToArray()) Kill(o);
             doomed.Clear();
