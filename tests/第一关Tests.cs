@@ -195,6 +195,10 @@ public class 第一关Tests
         Assert.NotEqual(时间, 文字("Show游戏时间"));
         做("tap 2 2");
         Assert.EndsWith("*", 格(2, 2));
+        做("click GameConrtoller.点击暂停按钮", "wait 0.1", "tap 暂停图标", "wait 0.5");
+        时间 = 文字("Show游戏时间");
+        做("wait 1.5");
+        Assert.NotEqual(时间, 文字("Show游戏时间"));
     }
 
     [Fact]
@@ -226,15 +230,18 @@ public class 第一关Tests
     }
 
     [Fact]
-    public void 退出回到开始场景_可再开新游戏()
+    public void 暂停时退出回到开始场景_可再开新游戏()
     {
         新游戏();
-        做("click GameConrtoller.点击退出按钮");
+        做("click GameConrtoller.点击暂停按钮", "wait 0.5", "click GameConrtoller.点击退出按钮");
         Assert.Equal("开始游戏场景", Engine.scene);
         做("click UiController.Game难度选择_爆爽之路", "wait 0.3");
         Assert.Equal("第一关", Engine.scene);
         Assert.Equal(GameNang游戏难度.爆爽, GameStatic信息存储.GameNang难度);
         Assert.Equal("0秒", 文字("Show游戏时间"));
         Assert.Equal(48, Player.Animals().Count());
+        等棋盘停();
+        做("tap 2 2");
+        Assert.EndsWith("*", 格(2, 2));
     }
 }

@@ -497,6 +497,8 @@ public class GameConrtoller : MonoBehaviour
 	public void 点击退出按钮()
 	{
 	  AudioSource.PlayClipAtPoint(点击退出音效 , transform.position ,GameStatic信息存储.游戏音效音量);
+	  Time.timeScale = 1;
+	  GameStatic信息存储.是否在暂停状态 = false;
 	  Application.LoadLevel("开始游戏场景");
 	}
 	
@@ -513,7 +515,7 @@ public class GameConrtoller : MonoBehaviour
 	IEnumerator 暂停按钮延时Stops()
 	{
 	   yield return new WaitForSeconds(0.3f);
-	   Time.timeScale = 0;
+	   if(GameStatic信息存储.是否在暂停状态) Time.timeScale = 0;
 	   
 	}
 	public void 已点击炸弹(DongWu a)//DongWu调用方法
