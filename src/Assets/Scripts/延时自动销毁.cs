@@ -14,9 +14,9 @@ public class 延时自动销毁 : MonoBehaviour {
 
     IEnumerator Modsss()
     {
-        iTween.ScaleTo(gameObject, new Vector3(1, 1, 1), 1 * Time.deltaTime);
+        iTween.ScaleTo(gameObject, Vector3.one, 1 * Time.deltaTime);
         yield return new WaitForSeconds(1.5f);
-        iTween.ScaleTo(gameObject, new Vector3(0, 0, 0), 0.2f * Time.deltaTime);
+        iTween.ScaleTo(gameObject, Vector3.zero, 0.2f * Time.deltaTime);
         yield return new WaitForSeconds(0.3f);
         Destroy(gameObject);
         UiController.Show更多地图敬请期待 = false;

@@ -17,6 +17,6 @@ public class 添加幸运道具脚本 : MonoBehaviour {
         iTween.ScaleTo(gameObject, new Vector3(8, 8, 0), 0.5f);
         yield return new WaitForSeconds(0.5f);
         iTween.MoveTo(gameObject, a, 2);
-        iTween.ScaleTo(gameObject, new Vector3(0, 0, 0), 2);
+        iTween.ScaleTo(gameObject, Vector3.zero, 2);
     }
 }

@@ -4,7 +4,7 @@ public class 道具栏属性_消除 : MonoBehaviour {
     public AudioClip 无法点击音效;
     public AudioClip 点击成功音效;
     void Update() {
-        if (GameStatic信息存储.是否选中消除) { transform.Rotate(new Vector3(0, 0, 20 * Time.deltaTime)); } else { transform.Rotate(new Vector3(0, 0, 0)); }
+        if (GameStatic信息存储.是否选中消除) { transform.Rotate(new Vector3(0, 0, 20 * Time.deltaTime)); } else { transform.Rotate(Vector3.zero); }
     }
 
     public void 开始旋转() {
