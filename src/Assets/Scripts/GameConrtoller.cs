@@ -54,8 +54,7 @@ public class GameConrtoller : MonoBehaviour
 					ArrayList 每行数组列表 = new ArrayList ();
 					for (int 当前列 = 0; 当前列 < 6; 当前列++) 
 					{
-						DongWu 临时存储每行每列动物 = 生成游戏对象(当前行 , 当前列);
-						每行数组列表.Add (临时存储每行每列动物);
+						每行数组列表.Add (生成游戏对象(当前行 , 当前列));
 					}
 				行列数组.Add (每行数组列表);
 			}
@@ -73,8 +72,7 @@ public class GameConrtoller : MonoBehaviour
 	}
 	DongWu 生成游戏对象(int 行 ,int 列) //外放一个生成动物动态对象的方法 专门负责生成新对象 并完成初始化赋值 相关联对象之间、
 	{
-		Object 临时实例化对象 = GameObject.Instantiate (动物父类);
-		DongWu 强制转换 = 临时实例化对象 as DongWu;
+		DongWu 强制转换 = GameObject.Instantiate (动物父类) as DongWu;
 		强制转换.transform.parent = 动物父类的父类.transform;
 		强制转换.当前行 = 行;
 		强制转换.当前列 = 列;
@@ -190,7 +188,7 @@ public class GameConrtoller : MonoBehaviour
 						if(运气爆棚==1)
 						{
 							AudioSource.PlayClipAtPoint(幸运音效,AudioMain.position,GameStatic信息存储.游戏音效音量);
-							GameObject 幸运 = Instantiate(幸运动画) as GameObject;
+							Instantiate(幸运动画);
 							GameObject 临时生成的道具 = Instantiate(添加道具动画) as GameObject;
 							添加幸运道具脚本 属性 = 临时生成的道具.GetComponent<添加幸运道具脚本>();
 							属性.StartPlay(new Vector3(-10.1f,-20.6f,0));
@@ -199,7 +197,7 @@ public class GameConrtoller : MonoBehaviour
 						else if(运气爆棚==2)
 						{
 							AudioSource.PlayClipAtPoint(幸运音效,AudioMain.position,GameStatic信息存储.游戏音效音量);
-							GameObject 幸运 = Instantiate(幸运动画) as GameObject;
+							Instantiate(幸运动画);
 							GameObject 临时生成的道具 = Instantiate(添加道具动画) as GameObject;
 							添加幸运道具脚本 属性 = 临时生成的道具.GetComponent<添加幸运道具脚本>();
 							属性.StartPlay(new Vector3(4.0f,-22.0f,0));
@@ -225,7 +223,7 @@ public class GameConrtoller : MonoBehaviour
 						if(运气爆棚==1)
 						{
 							AudioSource.PlayClipAtPoint(幸运音效,AudioMain.position,GameStatic信息存储.游戏音效音量);
-							GameObject 幸运 = Instantiate(幸运动画) as GameObject;
+							Instantiate(幸运动画);
 							GameObject 临时生成的道具 = Instantiate(添加道具动画) as GameObject;
 							添加幸运道具脚本 属性 = 临时生成的道具.GetComponent<添加幸运道具脚本>();
 							属性.StartPlay(new Vector3(-10.1f,-20.6f,0));
@@ -234,7 +232,7 @@ public class GameConrtoller : MonoBehaviour
 						else if(运气爆棚==2)
 						{
 							AudioSource.PlayClipAtPoint(幸运音效,AudioMain.position,GameStatic信息存储.游戏音效音量);
-							GameObject 幸运 = Instantiate(幸运动画) as GameObject;
+							Instantiate(幸运动画);
 							GameObject 临时生成的道具 = Instantiate(添加道具动画) as GameObject;
 							添加幸运道具脚本 属性 = 临时生成的道具.GetComponent<添加幸运道具脚本>();
 							属性.StartPlay(new Vector3(4.0f,-22.0f,0));
@@ -262,8 +260,7 @@ public class GameConrtoller : MonoBehaviour
 	{
 		DongWu判断行 ();
 		DongWu判断列 ();
-		if(DongWu判断行()||DongWu判断列()){return true;}
-		else{return false;}
+		return DongWu判断行()||DongWu判断列();
 	}
 
 	bool DongWu判断行()//判断行 的方法 找到行之后返回布尔值 并且传递参数给DongWuDestoryAdd
@@ -318,8 +315,7 @@ public class GameConrtoller : MonoBehaviour
 		{
 			DongWuDestroy = new ArrayList();
 		}
-		int temps = DongWuDestroy.IndexOf (a);
-		if(temps == -1)
+		if(DongWuDestroy.IndexOf (a) == -1)
 		{
 			DongWuDestroy.Add(a);
 		}
@@ -327,8 +323,7 @@ public class GameConrtoller : MonoBehaviour
 	DongWu GetDongWuList(int DongWu当前行 ,int DongWu当前列)
 	{
 		ArrayList temps = 行列数组 [DongWu当前行] as ArrayList;//传递的参数是DongWu当前行 和当前列
-		DongWu temps2 = temps[DongWu当前列] as DongWu; //遍历两个数组取到当前列
-		return temps2;
+		return temps[DongWu当前列] as DongWu; //遍历两个数组取到当前列
 	}
 	void SetDongWuList(int DongWu当前行 ,int DongWu当前列, DongWu a)
 	{
@@ -338,9 +333,8 @@ public class GameConrtoller : MonoBehaviour
 
 	void DongWu属性交换(DongWu a ,DongWu b)
 	{
-		DongWu temp = a;
 		SetDongWuList (a.当前行, a.当前列, b);//实现交换状态
-		SetDongWuList (b.当前行, b.当前列, temp);
+		SetDongWuList (b.当前行, b.当前列, a);
 
 		int temp2 = a.当前行;
 		a.当前行 = b.当前行;
@@ -356,12 +350,7 @@ public class GameConrtoller : MonoBehaviour
 
 	bool 判断是否在移动范围内(DongWu a ,DongWu b)//相邻一格 return
 	{
-		bool temp = false;
-		if(Mathf.Abs(a.当前行 - b.当前行)+ Mathf.Abs(a.当前列 - b.当前列)==1)
-		{
-			temp =true;
-		}
-		return temp;
+		return Mathf.Abs(a.当前行 - b.当前行)+ Mathf.Abs(a.当前列 - b.当前列)==1;
 	}
 	void 游戏难度相应设置()
 	{

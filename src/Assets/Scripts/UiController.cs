@@ -24,7 +24,7 @@ public class UiController : MonoBehaviour {
     public static bool Show更多地图敬请期待 = false;
 
     void Awake() {
-        if (GameStatic信息存储.游戏音效开关) { } else {
+        if (!GameStatic信息存储.游戏音效开关) {
             GameStatic信息存储.游戏音效音量 = 0f;
             背景音乐开关.GetComponent<Toggle>().isOn = GameStatic信息存储.背景音乐开关;
             游戏音效开关.GetComponent<Toggle>().isOn = GameStatic信息存储.游戏音效开关;
@@ -124,13 +124,13 @@ public class UiController : MonoBehaviour {
     }
 
     public void 背景音乐开关按钮(bool a) {
-        GameStatic信息存储.背景音乐开关 = a ? true : false;
+        GameStatic信息存储.背景音乐开关 = a;
         GetComponent<AudioSource>().volume = a ? 0f : 1f;
         AudioSource.PlayClipAtPoint(开关按钮声音, transform.position, GameStatic信息存储.游戏音效音量);
     }
 
     public void 游戏音效开关按钮(bool a) {
-        GameStatic信息存储.游戏音效开关 = a ? true : false;
+        GameStatic信息存储.游戏音效开关 = a;
         GameStatic信息存储.游戏音效音量 = a ? 0f : 1f;
         AudioSource.PlayClipAtPoint(开关按钮声音, transform.position, GameStatic信息存储.游戏音效音量);
     }
