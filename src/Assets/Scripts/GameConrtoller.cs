@@ -72,13 +72,13 @@ public class GameConrtoller : MonoBehaviour
 	}
 	DongWu 生成游戏对象(int 行 ,int 列) //外放一个生成动物动态对象的方法 专门负责生成新对象 并完成初始化赋值 相关联对象之间、
 	{
-		DongWu 强制转换 = GameObject.Instantiate (动物父类) as DongWu;
-		强制转换.transform.parent = 动物父类的父类.transform;
-		强制转换.当前行 = 行;
-		强制转换.当前列 = 列;
-		强制转换.gameConrtooler = this;//写完这两个成员变量就决定了该类的状态了
-		强制转换.DongWu初始化 ();
-		return 强制转换;
+		DongWu 新动物 = GameObject.Instantiate (动物父类) as DongWu;
+		新动物.transform.parent = 动物父类的父类.transform;
+		新动物.当前行 = 行;
+		新动物.当前列 = 列;
+		新动物.gameConrtooler = this;//写完这两个成员变量就决定了该类的状态了
+		新动物.DongWu初始化 ();
+		return 新动物;
 	}
 
 	public void GameDianJi判断(DongWu Game对象)//点击生成动物 选中状态后，进入判断状态：消除 || 交换位置

@@ -35,15 +35,15 @@ public class UiController : MonoBehaviour {
         GetComponent<AudioSource>().volume = GameStatic信息存储.背景音乐开关 ? 0f : 1;
         GameStatic信息存储.游戏音效音量 = GameStatic信息存储.游戏音效开关 ? 0f : 1f;
         StartCoroutine(color变化(绿屏));
-        YunDou云朵初始化(YunDuo前面的云朵MovePosition,
+        YunDuo云朵初始化(YunDuo前面的云朵MovePosition,
                             new Vector3(YunDuo前面的云朵.transform.position.x, YunDuo前面的云朵.transform.position.y, 0),
                             new Vector3(YunDuo前面的云朵.transform.position.x - 360f, YunDuo前面的云朵.transform.position.y, 0),
                             YunDuo前面的云朵);
-        YunDou云朵初始化(YunDuo后面的云朵MovePosition,
+        YunDuo云朵初始化(YunDuo后面的云朵MovePosition,
                             new Vector3(YunDuo后面的云朵.transform.position.x, YunDuo后面的云朵.transform.position.y, 0),
                             new Vector3(YunDuo后面的云朵.transform.position.x - 500f, YunDuo后面的云朵.transform.position.y, 0),
                             YunDuo后面的云朵);
-        YunDou云朵初始化(Shu树林MovePosition,
+        YunDuo云朵初始化(Shu树林MovePosition,
                             new Vector3(Shu树林.transform.position.x, Shu树林.transform.position.y, 0),
                             new Vector3(Shu树林.transform.position.x + 300f, Shu树林.transform.position.y, 0),
                           Shu树林);
@@ -55,36 +55,36 @@ public class UiController : MonoBehaviour {
   {
         iTween.MoveTo(obj, iTween.Hash("path", 移动数组, "speed", speedfloat, "looptype", iTween.LoopType.loop, "easetype", iTween.EaseType.linear, "orienttopath", false, "lookahead", 0.0f));
     }
-    private void YunDou云朵初始化(Vector3[] a, Vector3 temp1, Vector3 temp2, GameObject b)
+    private void YunDuo云朵初始化(Vector3[] 移动数组, Vector3 起点, Vector3 终点, GameObject obj)
     {
-        a[0] = temp1;
-        a[1] = temp2;
-        a[2] = temp1;
-        b.transform.position = temp1;
+        移动数组[0] = 起点;
+        移动数组[1] = 终点;
+        移动数组[2] = 起点;
+        obj.transform.position = 起点;
     }
-    IEnumerator color变化(GameObject temp) {
+    IEnumerator color变化(GameObject 渐隐对象) {
         yield return new WaitForSeconds(1.0f);
-        temp.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.9f);
+        渐隐对象.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.9f);
         yield return new WaitForSeconds(0.1f);
-        temp.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.8f);
+        渐隐对象.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.8f);
         yield return new WaitForSeconds(0.1f);
-        temp.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.7f);
+        渐隐对象.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.7f);
         yield return new WaitForSeconds(0.1f);
-        temp.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.6f);
+        渐隐对象.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.6f);
         yield return new WaitForSeconds(0.1f);
-        temp.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.5f);
+        渐隐对象.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.5f);
         yield return new WaitForSeconds(0.1f);
-        temp.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.4f);
+        渐隐对象.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.4f);
         yield return new WaitForSeconds(0.1f);
-        temp.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.3f);
+        渐隐对象.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.3f);
         yield return new WaitForSeconds(0.1f);
-        temp.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.2f);
+        渐隐对象.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.2f);
         yield return new WaitForSeconds(0.1f);
-        temp.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.1f);
+        渐隐对象.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0.1f);
         yield return new WaitForSeconds(0.1f);
-        temp.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0f);
+        渐隐对象.GetComponent<Image>().color = new Color(0.2f, 0.8f, 0.3f, 0f);
         yield return new WaitForSeconds(0.1f);
-        Destroy(temp);
+        Destroy(渐隐对象);
     }
     public void 点击开始游戏按钮() {
         AudioSource.PlayClipAtPoint(点击按钮声音, GameObject.Find("Main Camera").transform.position, GameStatic信息存储.游戏音效音量);
@@ -123,15 +123,15 @@ public class UiController : MonoBehaviour {
         iTween.MoveTo(难度选择面板, new Vector3(难度选择面板.transform.parent.gameObject.transform.position.x, 难度选择面板.transform.position.y, 0), 1.0f);
     }
 
-    public void 背景音乐开关按钮(bool a) {
-        GameStatic信息存储.背景音乐开关 = a;
-        GetComponent<AudioSource>().volume = a ? 0f : 1f;
+    public void 背景音乐开关按钮(bool isOn) {
+        GameStatic信息存储.背景音乐开关 = isOn;
+        GetComponent<AudioSource>().volume = isOn ? 0f : 1f;
         AudioSource.PlayClipAtPoint(开关按钮声音, transform.position, GameStatic信息存储.游戏音效音量);
     }
 
-    public void 游戏音效开关按钮(bool a) {
-        GameStatic信息存储.游戏音效开关 = a;
-        GameStatic信息存储.游戏音效音量 = a ? 0f : 1f;
+    public void 游戏音效开关按钮(bool isOn) {
+        GameStatic信息存储.游戏音效开关 = isOn;
+        GameStatic信息存储.游戏音效音量 = isOn ? 0f : 1f;
         AudioSource.PlayClipAtPoint(开关按钮声音, transform.position, GameStatic信息存储.游戏音效音量);
     }
 

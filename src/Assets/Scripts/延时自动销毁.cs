@@ -9,10 +9,10 @@ public class 延时自动销毁 : MonoBehaviour {
     {
         transform.parent = GameObject.Find("Canvass").transform;
         GetComponent<RectTransform>().position = transform.parent.transform.position + new Vector3(0, transform.parent.transform.position.y / 1.6f, 0);
-        StartCoroutine(Modsss());
+        StartCoroutine(显示后销毁());
     }
 
-    IEnumerator Modsss()
+    IEnumerator 显示后销毁()
     {
         iTween.ScaleTo(gameObject, Vector3.one, 1 * Time.deltaTime);
         yield return new WaitForSeconds(1.5f);

@@ -6,22 +6,22 @@ public class 得分显示 : MonoBehaviour {
 
     public AudioClip 加分音效;
 
-    private int temp = 0;
-    private bool Bool = true;
+    private int 已显示分数 = 0;
+    private bool 可以计分 = true;
 
     void Update() {
-        if (temp < GameStatic信息存储.当前游戏分数 && Bool) {
+        if (已显示分数 < GameStatic信息存储.当前游戏分数 && 可以计分) {
             StartCoroutine(JiFen());
-            Bool = false;
+            可以计分 = false;
         }
     }
 
     IEnumerator JiFen() {
-        if (temp < GameStatic信息存储.当前游戏分数) {
-            GetComponent<Text>().text = (++temp).ToString();
+        if (已显示分数 < GameStatic信息存储.当前游戏分数) {
+            GetComponent<Text>().text = (++已显示分数).ToString();
             AudioSource.PlayClipAtPoint(加分音效, GameObject.Find("Main Camera").transform.position, GameStatic信息存储.游戏音效音量);
             yield return new WaitForSeconds(0.1f);
             StartCoroutine(JiFen());
-        } else { Bool = true; }
+        } else { 可以计分 = true; }
     }       
 }
